@@ -75,9 +75,6 @@ public class ControllersActiveScript : MonoBehaviour {
 			gameManager.ControlsActiveAsNeed("PoliceChase");
 			tObjectives.ShowObjectiveDialog();
 		}
-		// This runs for every value, including unknown ones, so branches that already called it
-		// show the dialog a second time.
-		tObjectives.ShowObjectiveDialog();
 	}
 
 

@@ -49,10 +49,6 @@ public class TouchDragSetting : MonoBehaviour {
 					fingerId = -1;
 				}
 			}
-			/* Any moving touch also rotates the camera. */
-			if (touch.phase == TouchPhase.Moved) {
-				cameraRotation (touch.deltaPosition);
-			}
 		}
 	}
 		/* This is a function that is used to rotate the camera. */
