@@ -124,7 +124,7 @@ public static class GamePlayScene
 	static void BuildPoliceChase (GameObject root, Transform chased)
 	{
 		GameObject hud = Make ("HUDCamera", root, "Untagged", 1000, 0, 0);
-		GameObject fire = Solid ("FireButton", root, "Fire", new Vector3 (1320, -120, 10), 40);
+		GameObject fire = Solid ("FireButton", root, "Fire", new Vector3 (1320, -120, 100), 40);
 		fire.AddComponent<Image> ();
 		GameObject arms = Make ("SniperArms", root);
 		arms.AddComponent<Animator> ();
@@ -134,7 +134,7 @@ public static class GamePlayScene
 		TouchDragSetting drag = sniper.AddComponent<TouchDragSetting> ();
 		drag.hudCamera = hud.AddComponent<Camera> ();
 		drag.fireButton = fire;
-		drag.outButton = Solid ("OutButton", root, "Untagged", new Vector3 (1320, 160, 10), 40);
+		drag.outButton = Solid ("OutButton", root, "Untagged", new Vector3 (1320, 160, 100), 40);
 		drag.playerAnimationController = arms.AddComponent<PlayerAnimationController> ();
 		sniper.AddComponent<PoliceChaseFire> ();
 		Vector3 aim = -sniper.transform.forward;
