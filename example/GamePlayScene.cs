@@ -32,9 +32,10 @@ public static class GamePlayScene
 
 	static void Build ()
 	{
-		Resources.assets ["Prefabs/Bullet"] = Make ("Bullet");
-		((GameObject)Resources.assets ["Prefabs/Bullet"]).AddComponent<Rigidbody> ();
-		((GameObject)Resources.assets ["Prefabs/Bullet"]).SetActive (false);
+		GameObject bullet = Make ("Bullet");
+		bullet.AddComponent<Rigidbody> ();
+		bullet.SetActive (false);
+		Resources.assets ["Prefabs/Bullet"] = bullet;
 		Resources.assets ["Sounds/LowCrash 1"] = new AudioClip { name = "LowCrash 1" };
 		Resources.assets ["Sounds/Crash"] = new AudioClip { name = "Crash" };
 

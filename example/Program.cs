@@ -78,7 +78,12 @@ public static class Program
 	/* Any object of the scene by name, active or not. */
 	public static GameObject Get (string name)
 	{
-		return Host.objects.Find (o => o.name == name) ?? throw new FormatException ("no object " + name);
+		return Find (name) ?? throw new FormatException ("no object " + name);
+	}
+
+	static GameObject Find (string name)
+	{
+		return Host.objects.Find (o => o.name == name);
 	}
 
 	static void Show ()
@@ -87,9 +92,9 @@ public static class Program
 			+ ", MissionActive " + PlayerPrefs.GetString ("MissionActive") + ", GameOver " + PlayerPrefs.GetString ("GameOver"));
 		Console.WriteLine ("civilianCount " + GameConstants.civilianCount + ", gangsterTheftScene " + GameConstants.gangsterTheftScene + ", missionEnd " + GameConstants.missionEnd
 			+ ", returnFromPause " + GameConstants.returnFromPause + ", onRestart " + GameConstants.onRestart + ", vehicleAcceleration " + GameManager.vehicleAcceleration);
-		GameObject dialog = Host.objects.Find (o => o.name == "ObjectiveDialog");
-		GameObject missions = Host.objects.Find (o => o.name == "All Mission Objects");
-		GameObject manager = Host.objects.Find (o => o.name == "GameManager");
+		GameObject dialog = Find ("ObjectiveDialog");
+		GameObject missions = Find ("All Mission Objects");
+		GameObject manager = Find ("GameManager");
 		if (dialog && missions && manager)
 			Console.WriteLine ("objective " + dialog.transform.GetChild (0).GetComponent<Text> ()
 				+ ", mission roots " + Active (missions.GetComponent<ControllersActiveScript> ().particularMissionOn)

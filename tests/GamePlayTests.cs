@@ -99,6 +99,16 @@ public class GamePlayTests
 		Near (player.position + new Vector3 (0, 5, -10), camera.position);
 	}
 
+	/* One drag, by mouse on the editor and by touch on a device. */
+	static void Drag (string platform, int x, int y, int toX, int toY)
+	{
+		string to = toX + " " + toY;
+		if (platform == "editor")
+			Do ("mouse " + x + " " + y + " down", "mouse " + to + " drag", "mouse " + to + " up");
+		else
+			Do ("touch 0 " + x + " " + y + " began", "touch 0 " + to + " moved", "touch 0 " + to + " ended");
+	}
+
 	[Theory]
 	[InlineData ("device", 400, 30)]
 	[InlineData ("device", 100, 0)]
@@ -107,10 +117,7 @@ public class GamePlayTests
 	public void ADragAboveTheControlsTurnsTheCamera (string platform, int y, float turn)
 	{
 		Do ("platform " + platform, "level 1", "wait 1");
-		if (platform == "editor")
-			Do ("mouse 400 " + y + " down", "mouse 460 " + y + " drag", "mouse 460 " + y + " up");
-		else
-			Do ("touch 0 400 " + y + " began", "touch 0 460 " + y + " moved", "touch 0 460 " + y + " ended");
+		Drag (platform, 400, y, 460, y);
 		Do ("wait 3");
 		Assert.Equal (turn, Get ("MainCamera").transform.eulerAngles.y, 1);
 	}
@@ -123,10 +130,7 @@ public class GamePlayTests
 	public void AVerticalDragSetsTheCameraHeightWithinItsLimits (string platform, int from, int to, float height)
 	{
 		Do ("platform " + platform, "level 1");
-		if (platform == "editor")
-			Do ("mouse 400 " + from + " down", "mouse 400 " + to + " drag", "mouse 400 " + to + " up");
-		else
-			Do ("touch 0 400 " + from + " began", "touch 0 400 " + to + " moved", "touch 0 400 " + to + " ended");
+		Drag (platform, 400, from, 400, to);
 		Do ("wait 4");
 		Assert.Equal (height, Get ("MainCamera").transform.position.y, 2);
 	}

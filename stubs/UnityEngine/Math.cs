@@ -111,6 +111,7 @@ namespace UnityEngine
 		static float Degrees (double radians)
 		{
 			float d = (float)(radians * Mathf.Rad2Deg) % 360;
+			// Adding 0 turns -0 into 0.
 			return d < 0 ? d + 360 : d + 0f;
 		}
 	}

@@ -68,7 +68,7 @@ namespace UnityEngine
 					continue;
 				Vector3 toCentre = col.transform.position - origin;
 				float along = Vector3.Dot (toCentre, d);
-				float miss = toCentre.magnitude * toCentre.magnitude - along * along;
+				float miss = Vector3.Dot (toCentre, toCentre) - along * along;
 				if (toCentre.magnitude <= col.radius || along < 0 || miss > col.radius * col.radius)
 					continue;
 				float distance = along - (float)Math.Sqrt (col.radius * col.radius - miss);
