@@ -87,7 +87,9 @@ public static class GamePlayScene
 		swapper.character = Make ("Character", player);
 		swapper.character.AddComponent<CharacterPanel> ();
 
-		Make ("MainCamera").AddComponent<SmoothFollowOld> ().SetTarget (player.transform);
+		GameObject camera = Make ("MainCamera");
+		camera.AddComponent<Camera> ();
+		camera.AddComponent<SmoothFollowOld> ().SetTarget (player.transform);
 
 		GameObject car = Make ("Car", null, "Untagged", 5, 0, 5);
 		car.AddComponent<Rigidbody> ().isKinematic = true;

@@ -108,11 +108,13 @@ namespace UnityEngine
 			return Host.objects.Find (o => o.tag == tag && o.activeInHierarchy);
 		}
 
-		/* Calls the method on each component that has it, as the host delivers clicks and physics events. */
+		/* Calls the method on each component that has it, as the host delivers clicks and physics
+		events; as in Unity, an inactive object gets no message. */
 		public void SendMessage (string methodName, object value = null)
 		{
-			foreach (Component c in components.ToArray ())
-				Host.Call (c, methodName, value);
+			if (activeInHierarchy)
+				foreach (Component c in components.ToArray ())
+					Host.Call (c, methodName, value);
 		}
 	}
 
