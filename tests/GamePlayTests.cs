@@ -207,6 +207,12 @@ public class GamePlayTests
 		Assert.Equal ("SimpleCar", PlayerPrefs.GetString ("MissionActive"));
 		Assert.False (Get ("BrokenCar").activeSelf);
 		AssertDrivable ();
+
+		Do ("level 1");
+		AudioSource own = Get ("Car").AddComponent<AudioSource> ();
+		Do ("hit Car Gangster", "wait 1.1");
+		Assert.Equal ("LowCrash 1", own.played.Single ().name);
+		Assert.Equal ("SimpleCar", PlayerPrefs.GetString ("MissionActive"));
 	}
 
 	[Fact]
@@ -267,7 +273,7 @@ public class GamePlayTests
 		GameObject bullet = Get ("Bullet(Clone)");
 		Near (muzzle.position, bullet.transform.position);
 		Near (muzzle.forward * 100, bullet.GetComponent<Rigidbody> ().velocity);
-		Do ("wait 1");
+		Do ("click SniperView FireBtnClick", "wait 1.1");
 		Assert.False (enemy.activeSelf);
 		Assert.Equal ("Targets : 1/3", Objective);
 	}
@@ -282,11 +288,15 @@ public class GamePlayTests
 		Do ("click SniperView FireBtnClick");
 		Assert.True (Get ("PoliceCar0Crashed").activeSelf);
 		Assert.Equal ("Crash", Of<AudioSource> ("SniperView").played.Single ().name);
-		Do ("wait 1.9");
+		Do ("click SniperView FireBtnClick", "wait 1.9");
 		Assert.True (Get ("PoliceCar0").activeSelf);
 		Do ("wait 0.2");
 		Assert.False (Get ("PoliceCar0").activeSelf);
 		Assert.Equal (1, GameConstants.civilianCount);
+
+		Aim ("PoliceCar1", 5);
+		Do ("click SniperView FireBtnClick");
+		Assert.False (Get ("PoliceCar1Crashed").activeSelf);
 	}
 
 	[Fact]

@@ -44,6 +44,7 @@ public class CollisionEnter : MonoBehaviour {
 		if (Col.gameObject.tag == "Gangster") {
 
 			/*** Play Audio Sounds***/
+			adsource = this.transform.gameObject.GetComponent<AudioSource> ();
 			if (!this.transform.gameObject.GetComponent<AudioSource> ()) {
 				adsource = this.transform.gameObject.AddComponent<AudioSource> ();
 			} 

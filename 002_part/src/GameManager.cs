@@ -60,6 +60,7 @@ public class GameManager : MonoBehaviour {
 		// moving, it shows its pressed sprite.
 		if (joystick.currentPosX == 0 && joystick.currentPosY == 0) {
 			gangsterControls [2].GetComponent<Button> ().interactable = true;
+			gangsterControls [2].GetComponent<Button> ().image.overrideSprite = null;
 				} else {
 			gangsterControls [2].GetComponent<Button> ().interactable = false;
 			gangsterControls[2].GetComponent<Button>().image.overrideSprite = gangsterControls [2].GetComponent<Button>().spriteState.pressedSprite;

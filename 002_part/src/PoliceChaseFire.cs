@@ -34,8 +34,8 @@ public class PoliceChaseFire : MonoBehaviour {
 	private Quaternion bulletRotation = new Quaternion(0.7f,0,0,0.7f);
 	/* This is a variable that stores the hit position of the raycast. */
 	private Vector3 HitPosition;
-	/* This is just to count number of hits till the police car stops chasing the player */
-	private int bulletCollide;
+	/* This is just to count number of hits on each police car till it stops chasing the player */
+	private Dictionary<GameObject, int> bulletCollide = new Dictionary<GameObject, int> ();
 	/* This is a variable that stores the sound that is played when the bullet hits the police car. */
 	public AudioClip CrashSound;
 
@@ -58,8 +58,8 @@ public class PoliceChaseFire : MonoBehaviour {
 			if (Physics.Raycast (transform.position, -transform.forward, out hit, 90)) {
 				Debug.Log ("Hit is raycasting at :" +hit.collider.name);
 				Debug.DrawRay(transform.position, -transform.forward * 90, Color.red);
-				/* This checks if the bullet hits the enemy. */
-				if (hit.collider.tag == "enemy") {
+				/* This checks if the bullet hits an enemy that has not been hit yet. */
+				if (hit.collider.tag == "enemy" && hit.collider.transform.GetComponent<Animator> ().enabled) {
 					HitPosition = hit.point;
 					/* This lets physics act on the enemy. */
 					hit.collider.transform.GetComponent<Rigidbody> ().isKinematic = false;
@@ -71,8 +71,8 @@ public class PoliceChaseFire : MonoBehaviour {
 				}
 				if (hit.collider.tag == "policechase") {
 					Debug.Log ("Police chase " + hit.collider.tag);
-					/* Counting number of hits */
-					bulletCollide++;
+					/* Counting number of hits on this police car */
+					bulletCollide [hit.collider.gameObject] = bulletCollide.GetValueOrDefault (hit.collider.gameObject) + 1;
 					checkBulletColldeCount (hit.collider.gameObject);
 					
 				}
@@ -123,15 +123,18 @@ public class PoliceChaseFire : MonoBehaviour {
 	}
 	/* This is just count number of bullets hit on the police car to add crash effect */
 	private void checkBulletColldeCount(GameObject policecar){
-		// True on the fifth hit and on every later one, since bulletCollide only ever grows and is
-		// shared by all police cars.
-		if (bulletCollide > 4) {
+		// True on the fifth hit on this police car and on every later one.
+		if (bulletCollide [policecar] > 4) {
 			/* This shows the crashed model of the police car once it has taken more than 4 hits */ 
 			policecar.transform.GetChild(0).gameObject.SetActive(true);
-			/* This adds an audio source to play the crash sound. */
-			AudioSource aS = transform.gameObject.AddComponent<AudioSource>();
+			/* This adds an audio source, once, to play the crash sound. */
+			AudioSource aS = transform.gameObject.GetComponent<AudioSource>();
+			if (!aS) {
+				aS = transform.gameObject.AddComponent<AudioSource>();
+			}
 			aS.PlayOneShot (CrashSound);
-			bool GameOverValue = false;
+			/* Only the fifth hit counts the car; later ones find it counted. */
+			bool GameOverValue = bulletCollide [policecar] > 5;
 			StartCoroutine (DestroyPoliceCar (policecar, 2));
 			if (!GameOverValue) {
 				// The objective is counted 2 s later, the same delay as hiding the car.
