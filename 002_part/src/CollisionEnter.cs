@@ -45,7 +45,7 @@ public class CollisionEnter : MonoBehaviour {
 
 			/*** Play Audio Sounds***/
 			adsource = this.transform.gameObject.GetComponent<AudioSource> ();
-			if (!this.transform.gameObject.GetComponent<AudioSource> ()) {
+			if (!adsource) {
 				adsource = this.transform.gameObject.AddComponent<AudioSource> ();
 			} 
 			adsource.PlayOneShot ((AudioClip)Resources.Load ("Sounds/LowCrash 1"));
