@@ -79,7 +79,7 @@ public static class GamePlayScene
 		player.AddComponent<ThirdPersonUserControl> ().enabled = false;
 		player.AddComponent<EnablePlayerControl> ();
 		player.AddComponent<CheckCollision> ();
-		myscript swapper = player.AddComponent<myscript> ();
+		AnimatorSwapper swapper = player.AddComponent<AnimatorSwapper> ();
 		swapper.myanim = playerAnimator;
 		swapper.abc = new RuntimeAnimatorController[4];
 		for (int i = 0; i < 4; i++)

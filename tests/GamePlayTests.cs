@@ -396,7 +396,7 @@ public class GamePlayTests
 	public void TheAnimatorSwapsAndTheRename ()
 	{
 		Do ("level 1");
-		myscript swapper = Of<myscript> ("ContractKiller");
+		AnimatorSwapper swapper = Of<AnimatorSwapper> ("ContractKiller");
 		string[] swaps = { "ChangeAnimatorFree", "ChangeAnimatorOnePistol", "ChangeAnimatorTwoPistol", "ChangeAnimatorThreePistol" };
 		for (int i = 0; i < 4; i++) {
 			Do ("click ContractKiller " + swaps [i]);

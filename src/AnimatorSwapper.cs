@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 /// Swaps myanim's controller: abc[0] for free hands, abc[1] to abc[3] for one to three pistols. abc
 /// needs at least four entries.
 /// </summary>
-public class myscript : MonoBehaviour {
+public class AnimatorSwapper : MonoBehaviour {
     public Animator myanim;
     public Animator anim1;
     public RuntimeAnimatorController[] abc;
