@@ -28,10 +28,10 @@ public class SmoothFollowOld : MonoBehaviour
 	public Rect rect3;
 	public SmoothFollowOld()
 	{
-		distance = (float)10;
-		height = (float)5;
-		heightDamping = (float)2;
-		rotationDamping = (float)3;
+		distance = 10;
+		height = 5;
+		heightDamping = 2;
+		rotationDamping = 3;
 	}
 	
 	// Use this for initialization
@@ -53,14 +53,14 @@ public class SmoothFollowOld : MonoBehaviour
 	}
 	
 	
-	public new virtual void  Update()
+	public virtual void  Update()
 	{
-		int mousemove_speed;
-		int mousemove_speed2;
+		int previousX;
+		int currentX;
 		
-		int touchY;
-		int touchYHeight;
-		if (platform == ((int)(RuntimePlatform.OSXEditor)))
+		int previousY;
+		int currentY;
+		if (platform == (int)RuntimePlatform.OSXEditor)
 		{
 			// Rects use a top-left origin, but mouse and touch positions start at the bottom, so Y
 			// is flipped.
@@ -75,21 +75,21 @@ public class SmoothFollowOld : MonoBehaviour
 				}
 				if (Input.GetMouseButton(0))
 				{
-					mousemove_speed = (int)(this.touch1.x);;
-					mousemove_speed2 = (int)(Input.mousePosition.x);
-					touchY = (int)this.touch2.y;
-					touchYHeight = (int)Input.mousePosition.y;
+					previousX = (int)this.touch1.x;
+					currentX = (int)Input.mousePosition.x;
+					previousY = (int)this.touch2.y;
+					currentY = (int)Input.mousePosition.y;
 					// Integer division truncates toward zero, so a 5 px drag turns the view 2
 					// degrees.
-					this.angle_offsetX += (float)((mousemove_speed2 - mousemove_speed) / 2);
+					this.angle_offsetX += (currentX - previousX) / 2;
 					
 					// Every 20 px of vertical drag moves the height one unit, clamped to 2..4.5.
-					this.height_offsetY -= (touchYHeight-touchY)/20f;
+					this.height_offsetY -= (currentY-previousY)/20f;
 					if(height_offsetY<2){
 						height_offsetY = 2;
 					}
 					if(height_offsetY>4.5f){
-						height_offsetY = 4.5f;;
+						height_offsetY = 4.5f;
 					}
 					
 					rotationDamping = 6;
@@ -110,32 +110,31 @@ public class SmoothFollowOld : MonoBehaviour
 			// Runs only while exactly one finger is down, so it handles at most one touch.
 			while (n < Input.touchCount && Input.touchCount == 1)
 			{
-				Touch t;
-				t = Input.GetTouch(n);
+				Touch t = Input.GetTouch(n);
 				if(!rect1.Contains(new Vector2(t.position.x, Screen.height - t.position.y)))
      			if(!rect2.Contains(new Vector2(t.position.x, Screen.height - t.position.y)))
      			if(!rect3.Contains(new Vector2(t.position.x, Screen.height - t.position.y)))
 				{
-					if (t.phase == (TouchPhase.Began))
+					if (t.phase == TouchPhase.Began)
 					{
 						this.touch1 = t.position;
 						this.touch2 = t.position;
 					}
 					
-					if (t.phase == (TouchPhase.Moved))
+					if (t.phase == TouchPhase.Moved)
 					{
-						mousemove_speed = (int)(this.touch1.x);;
-						mousemove_speed2 = (int)(Input.mousePosition.x);
-						touchY = (int)this.touch2.y;
-						touchYHeight = (int)Input.mousePosition.y;
-						this.angle_offsetX += (float)((mousemove_speed2 - mousemove_speed) / 2);
-						this.height_offsetY += (touchYHeight-touchY)/20f;
+						previousX = (int)this.touch1.x;
+						currentX = (int)Input.mousePosition.x;
+						previousY = (int)this.touch2.y;
+						currentY = (int)Input.mousePosition.y;
+						this.angle_offsetX += (currentX - previousX) / 2;
+						this.height_offsetY += (currentY-previousY)/20f;
 						
 						if(height_offsetY<3){
 							height_offsetY = 3;
 						}
 						if(height_offsetY>4.5f){
-							height_offsetY = 4.5f;;
+							height_offsetY = 4.5f;
 						}
 						this.touch1 = t.position;
 						this.touch2 = t.position;
@@ -155,7 +154,7 @@ public class SmoothFollowOld : MonoBehaviour
 	public virtual void  LateUpdate()
 	{
 		// Unity's bool conversion also treats a destroyed target as missing.
-		if (!((Object)this.target))
+		if (!this.target)
 			return;
 		
 		this.wantedRotationAngle = this.target.eulerAngles.y + angle_offsetX;
@@ -181,7 +180,7 @@ public class SmoothFollowOld : MonoBehaviour
 	
 	
 	//用于屏幕适配的X坐标
-	public new virtual float getX(float valX)
+	public virtual float getX(float valX)
 	{
 		// Maps an X from the 800-wide layout to the current screen, e.g. 570 on a 1600-wide screen
 		// gives 1140.
@@ -190,7 +189,7 @@ public class SmoothFollowOld : MonoBehaviour
 	}
 	
 	//用于屏幕适配的Y坐标
-	public new virtual float getY(float valY)
+	public virtual float getY(float valY)
 	{
 		// Maps a Y from the 480-high layout to the current screen, e.g. 240 on a 960-high screen
 		// gives 480.
@@ -199,7 +198,7 @@ public class SmoothFollowOld : MonoBehaviour
 	}
 	
 	
-	public new virtual void  Main()
+	public virtual void  Main()
 	{
 	}
 }
