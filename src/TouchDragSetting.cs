@@ -32,11 +32,11 @@ public class TouchDragSetting : MonoBehaviour {
 		for (int i = 0; i < Input.touchCount; i++) {
 			Touch touch = Input.GetTouch (i);
 			/* Creating a ray from the hudCamera to the screen point of the touch. */
-			Ray ray1 = hudCamera.ScreenPointToRay(touch.position);
+			Ray ray = hudCamera.ScreenPointToRay(touch.position);
 			/* Creating a variable called hit and storing the result of the raycast in it. */
-			RaycastHit hit1;
+			RaycastHit hit;
 			/* Checking that the user has not touched the fire or out button. */
-			if(!Physics.Raycast(ray1,out hit1) || (hit1.collider.gameObject != fireButton && hit1.collider.gameObject != outButton))
+			if(!Physics.Raycast(ray,out hit) || (hit.collider.gameObject != fireButton && hit.collider.gameObject != outButton))
 			{
 				/* Tracking the touch on the screen. While it moves, the camera will rotate. */
 				if (touch.phase == TouchPhase.Began) {
@@ -59,19 +59,19 @@ public class TouchDragSetting : MonoBehaviour {
 		transform.Rotate(new Vector3(-deltaPosition.y,deltaPosition.x,0) * speed * Time.deltaTime, Space.Self);
 		// The clamp and arm update run only when the roll has drifted from 0.
 		if (transform.localEulerAngles.z != 0){
-			Vector3 localPosition = transform.localEulerAngles;
+			Vector3 localAngles = transform.localEulerAngles;
 			// Euler angles read back in 0 to 360, so yaw stays between 140 and 180 degrees.
-			localPosition.y = Mathf.Clamp (localPosition.y, 140f, 180f);
-			if (localPosition.x > 4.1f)
-				localPosition.x = 4.10f;  //limit the player
-			if (localPosition.x < 3.5f)
-				localPosition.x = 3.5f;  //limit the player
-			localPosition.z = 0;
+			localAngles.y = Mathf.Clamp (localAngles.y, 140f, 180f);
+			if (localAngles.x > 4.1f)
+				localAngles.x = 4.10f;  //limit the player
+			if (localAngles.x < 3.5f)
+				localAngles.x = 3.5f;  //limit the player
+			localAngles.z = 0;
 			// At yaw 140 this gives 1 - 80/80 = 0, and at yaw 180 it gives 1 - 40/80 = 0.5. The
 			// arm value therefore stays between 0 and 0.5.
-			float armAnimationValue = 1.0f - (220f - localPosition.y) / 80f;
+			float armAnimationValue = 1.0f - (220f - localAngles.y) / 80f;
 			playerAnimationController.setArmAnimation (armAnimationValue);
-			transform.localEulerAngles = localPosition;
+			transform.localEulerAngles = localAngles;
 		}
 	}
 }
