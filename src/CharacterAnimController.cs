@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CharacterAnimController : MonoBehaviour {
 
-		public static bool isPlayeAnimation =true;
+		public static bool isPlayAnimation =true;
 		public Actions action;
 		public Joystick1 joy;
 		// Use this for initialization
@@ -12,7 +12,7 @@ public class CharacterAnimController : MonoBehaviour {
 		
 		// Update is called once per frame
 		void Update () {
-				if (isPlayeAnimation) {
+				if (isPlayAnimation) {
 						// Walk needs 0 < |y| < 0.5 and |x| < 0.5; either axis above 0.5 runs; both
 						// exactly 0 stays. For example, x = 0.3, y = 0 or an exact 0.5 matches no
 						// branch, so the previous action continues.

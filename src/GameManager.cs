@@ -130,7 +130,7 @@ public class GameManager : MonoBehaviour {
 					}
 					civilians [GameConstants.civilianCount].SetActive (true);
 					civilians [GameConstants.civilianCount].GetComponent<Animator> ().SetBool ("Run", true);
-					civilians [GameConstants.civilianCount].GetComponent<NavMeshTargetWaypoints> ().enabled = true;;
+					civilians [GameConstants.civilianCount].GetComponent<NavMeshTargetWaypoints> ().enabled = true;
 				}
 		}
 

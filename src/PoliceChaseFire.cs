@@ -73,7 +73,7 @@ public class PoliceChaseFire : MonoBehaviour {
 					Debug.Log ("Police chase " + hit.collider.tag);
 					/* Counting number of hits on this police car */
 					bulletCollide [hit.collider.gameObject] = bulletCollide.GetValueOrDefault (hit.collider.gameObject) + 1;
-					checkBulletColldeCount (hit.collider.gameObject);
+					checkBulletCollideCount (hit.collider.gameObject);
 					
 				}
 
@@ -122,17 +122,17 @@ public class PoliceChaseFire : MonoBehaviour {
 		callGameOver ();
 	}
 	/* This is just count number of bullets hit on the police car to add crash effect */
-	private void checkBulletColldeCount(GameObject policecar){
+	private void checkBulletCollideCount(GameObject policecar){
 		// True on the fifth hit on this police car and on every later one.
 		if (bulletCollide [policecar] > 4) {
 			/* This shows the crashed model of the police car once it has taken more than 4 hits */ 
 			policecar.transform.GetChild(0).gameObject.SetActive(true);
 			/* This adds an audio source, once, to play the crash sound. */
-			AudioSource aS = transform.gameObject.GetComponent<AudioSource>();
-			if (!aS) {
-				aS = transform.gameObject.AddComponent<AudioSource>();
+			AudioSource audioSource = transform.gameObject.GetComponent<AudioSource>();
+			if (!audioSource) {
+				audioSource = transform.gameObject.AddComponent<AudioSource>();
 			}
-			aS.PlayOneShot (CrashSound);
+			audioSource.PlayOneShot (CrashSound);
 			/* Only the fifth hit counts the car; later ones find it counted. */
 			bool GameOverValue = bulletCollide [policecar] > 5;
 			StartCoroutine (DestroyPoliceCar (policecar, 2));
